@@ -26,16 +26,24 @@ public static class Program
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0)
             return "";
-        string report = words[0] switch
+        string report;
+        try
         {
-            "frames" when words.Length == 2 => Frames(Number(words[1])),
-            "touch" when words.Length == 4 => Touch(Number(words[1]), Number(words[2]), Number(words[3])),
-            "click" when words.Length >= 2 => Click(line.Substring(line.IndexOf("click") + 6).Trim()),
-            "enter" or "exit" or "hit" when words.Length == 3 => Contact(words[0], words[1], words[2]),
-            "send" when words.Length == 3 => Send(words[1], words[2]),
-            "show" when words.Length == 2 => Show(words[1]),
-            _ => "unknown command: " + line + "\n",
-        };
+            report = words[0] switch
+            {
+                "frames" when words.Length == 2 => Frames(Number(words[1])),
+                "touch" when words.Length == 4 => Touch(Number(words[1]), Number(words[2]), Number(words[3])),
+                "click" when words.Length >= 2 => Click(line.Substring(line.IndexOf("click") + 6).Trim()),
+                "enter" or "exit" or "hit" when words.Length == 3 => Contact(words[0], words[1], words[2]),
+                "send" when words.Length == 3 => Send(words[1], words[2]),
+                "show" when words.Length == 2 => Show(words[1]),
+                _ => "unknown command: " + line + "\n",
+            };
+        }
+        catch (Exception e) when (e is FormatException || e is OverflowException)
+        {
+            report = "not a whole number in: " + line + "\n";
+        }
         return report + Drawn();
     }
 

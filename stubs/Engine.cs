@@ -47,7 +47,7 @@ namespace UnityEngine
                     Call(behaviour, "Start", null);
                 }
             Broadcast("FixedUpdate");
-            foreach (Rigidbody2D body in objects.Where(o => o.active).SelectMany(o => o.GetComponents<Rigidbody2D>()))
+            foreach (Rigidbody2D body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Rigidbody2D>()))
                 if (!body.isKinematic)
                 {
                     body.transform.position += (Vector3)body.velocity * step;
@@ -95,10 +95,10 @@ namespace UnityEngine
             Message(b.gameObject, "OnCollisionEnter2D", new Collision2D());
         }
 
-        static bool Touching(Collider2D a, Collider2D b) => a.enabled && b.enabled && a.gameObject.active && b.gameObject.active;
+        static bool Touching(Collider2D a, Collider2D b) => a.enabled && b.enabled && a.gameObject.activeInHierarchy && b.gameObject.activeInHierarchy;
 
         static IEnumerable<MonoBehaviour> Running()
-            => objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray().Where(b => b.enabled && b.gameObject.active);
+            => objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray().Where(b => b.enabled && b.gameObject.activeInHierarchy);
 
         static void Broadcast(string method)
         {
@@ -109,7 +109,7 @@ namespace UnityEngine
         /// <summary>Sends a message to every script of an active object that has a method of that name.</summary>
         internal static void Message(GameObject target, string method, object argument)
         {
-            if (target.active)
+            if (target.activeInHierarchy)
                 foreach (MonoBehaviour behaviour in target.GetComponents<MonoBehaviour>())
                     Call(behaviour, method, argument);
         }

@@ -23,7 +23,7 @@ namespace UnityEngine
         }
         public void SetActive(bool value) => activeSelf = value;
         /// <summary>Active itself and under active parents.</summary>
-        public bool active => activeSelf && (transform.parent == null || transform.parent.gameObject.active);
+        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T { gameObject = this };

@@ -167,13 +167,15 @@ public class RuleTests : Game
     }
 
     [Fact]
-    public void Checkpoint_pays_once_and_stores_key_1_only_at_save_5()
+    public void Checkpoint_pays_once_and_stores_key_2_at_save_2_and_key_1_only_at_save_5()
     {
         Play();
         Do("enter Monkey Key_1");
+        Do("enter Monkey Key_2");
         Do("enter Monkey Save2");
         Do("frames 1");
-        Assert.DoesNotContain(Prefs(prefsFile), line => line.StartsWith("KEY"));
+        Assert.Contains("KEY2=1", Prefs(prefsFile));
+        Assert.DoesNotContain(Prefs(prefsFile), line => line.StartsWith("KEY1"));
         int score = Score_script.nScore;
         Do("exit Monkey Save2");
         Do("enter Monkey Save2");
@@ -182,15 +184,6 @@ public class RuleTests : Game
         Do("enter Monkey Save5");
         Assert.Contains("KEY1=1", Prefs(prefsFile));
         Assert.Contains("SAVE5=1", Prefs(prefsFile));
-    }
-
-    [Fact]
-    public void Key_2_is_stored_at_save_2()
-    {
-        Play();
-        Do("enter Monkey Key_2");
-        Do("enter Monkey Save2");
-        Assert.Contains("KEY2=1", Prefs(prefsFile));
     }
 
     [Theory]

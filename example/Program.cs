@@ -12,6 +12,8 @@ public static class Program
 {
     public static void Main()
     {
+        // LANG picks the scripts' help text only; the figures print as the engine prints them, in every language.
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         JungleLevel1.Load();
         // The first frame draws the menu that the level opens on.
         Console.Write(Run("frames 1"));

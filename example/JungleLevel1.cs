@@ -114,7 +114,7 @@ public static class JungleLevel1
         return body;
     }
 
-    static GameObject Animal<T>(string name, float x, float y) where T : MonoBehaviour, new()
+    public static GameObject Animal<T>(string name, float x, float y) where T : MonoBehaviour, new()
     {
         GameObject o = Add(name, name, x, y);
         o.AddComponent<Animator>();

@@ -7,6 +7,8 @@ public class Croco_script : MonoBehaviour {
 /// Static, so all crocodiles share one speed, and pausing one pauses them all.
 /// </summary>
 public static int nSpeed;
+// When the speed last turned: every crocodile's timer fires in the same frame, and the first turns them all.
+static float fTurnTime;
 private Animator anim;
 
 
@@ -27,6 +29,8 @@ void ContinueWalk ()
 	}
 void ChangeDir ()
 	{
+		if (fTurnTime == Time.time) {return;}
+		fTurnTime = Time.time;
 		nSpeed = -nSpeed;
 			
 	}

@@ -6,6 +6,8 @@ public class Elephant_script : MonoBehaviour {
 	/// Static and shared by all elephants. At -70 it walks left at about 1.17 units per second.
 	/// </summary>
 	public static int nSpeed;
+	// When the speed last turned: every elephant's timer fires in the same frame, and the first turns them all.
+	static float fTurnTime;
 	public bool bHit, bStop;
 	private Animator anim;
 
@@ -21,6 +23,8 @@ public class Elephant_script : MonoBehaviour {
 	}
 	void ChangeDir ()
 	{
+		if (fTurnTime == Time.time) {return;}
+		fTurnTime = Time.time;
 		nSpeed = -nSpeed;
 
 	}

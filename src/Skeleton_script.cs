@@ -82,8 +82,10 @@ public class Skeleton_script : MonoBehaviour
 	{
 		bStop = false;
 		bHit = false;
-		// Both timers are cancelled on every hit before this runs, so restarting them here does
-		// not stack repeats.
+		// Both timers are cancelled first, so restarting them here does not stack repeats, even
+		// when two hits have queued this twice.
+		CancelInvoke("ChangeDir");
+		CancelInvoke("ChangeSpeed");
 		InvokeRepeating ("ChangeDir", 4.0f, 4.0f);
 		InvokeRepeating ("ChangeSpeed", 10.0f, 10.0f);
 	}

@@ -3,10 +3,11 @@ using UnityEngine;
 public class Snake_script : MonoBehaviour
 {
 	/// <summary>
-	/// Static: all snakes share this value. Each Start resets it to 100, and every snake's timer
-	/// flips it for all of them.
+	/// Static: all snakes share this value. Each Start resets it to 100, and the first snake's timer
+	/// to fire in a frame flips it for all of them.
 	/// </summary>
 	public static int nSpeed;
+	static float fTurnTime;
 	public bool bStop;
 	public bool bHit;
 	Animator anim;
@@ -28,12 +29,17 @@ public class Snake_script : MonoBehaviour
 		bStop = false;
 		bHit = false;
 		transform.rotation = Quaternion.Euler (0, 0, 0);
+		CancelInvoke ("ChangeDir");
 		InvokeRepeating ("ChangeDir", 10.0f, 10.0f);
 	}
 	//---------------------------------------------------
 	//---------------------------------------------------
 	void ChangeDir ()
 	{
+		if (fTurnTime == Time.time) {
+			return;
+		}
+		fTurnTime = Time.time;
 		nSpeed = -nSpeed;
 	}
 	//---------------------------------------------------

@@ -252,6 +252,44 @@ public class JobTests : Game
     }
 
     [Fact]
+    public void J13_Two_of_a_kind_sharing_one_speed_still_turn_on_their_timers()
+    {
+        Engine.scenes["JungleLevel1"] = () =>
+        {
+            JungleLevel1.Build();
+            JungleLevel1.Animal<Croco_script>("Croco2", 95, -1);
+            JungleLevel1.Animal<Snake_script>("Snake2", 85, 0);
+            JungleLevel1.Animal<Elephant_script>("Elephant2", 105, 0);
+        };
+        Engine.Load("JungleLevel1");
+        Do("frames 1");
+        Do("frames " + (6 * 60 + 5));
+        Assert.Equal(-1.7, Obj("Croco").transform.localScale.x, 3);
+        Do("frames " + (4 * 60));
+        Assert.Equal(-1, Obj("Snake").transform.localScale.x);
+        Do("frames " + (20 * 60));
+        Assert.Equal(-1.4, Obj("Elephant").transform.localScale.x, 3);
+    }
+
+    [Fact]
+    public void J13_Hits_restart_the_turn_timers_once()
+    {
+        Play();
+        Do("enter Monkey Snake");
+        Do("enter Monkey Skeleton");
+        Do("frames 30");
+        Do("exit Monkey Skeleton");
+        Do("enter Monkey Skeleton");
+        Do("frames " + (7 * 60 - 30));
+        Assert.Equal(-70, Get<Skeleton_script>("Skeleton").nSpeed);
+        int turned = Snake_script.nSpeed;
+        Do("frames " + (4 * 60));
+        Assert.Equal(turned, Snake_script.nSpeed);
+        Do("frames " + (1 * 60 + 10));
+        Assert.Equal(-turned, Snake_script.nSpeed);
+    }
+
+    [Fact]
     public void J14_Vine_swing()
     {
         Play();

@@ -227,14 +227,17 @@ public class Score_script : MonoBehaviour
 			GUI.Label (new Rect (Screen.width / 2, Screen.height / 2, 1, 1), "SUPER !\n YOU FOUND THE TREASURE", guiTextStyle3);
 		}
 		if (bHint) {
-			// This is queued on every OnGUI call while the flag holds. The first call to fire
-			// clears it, about 5 s after the flag was raised.
-			Invoke ("HintFalse", 5.0f);
+			// This is queued once while the flag holds, and clears it 5 s after the flag was raised.
+			if (!IsInvoking ("HintFalse")) {
+				Invoke ("HintFalse", 5.0f);
+			}
 			guiTextStyle3.alignment = TextAnchor.MiddleCenter;
 			GUI.Label (new Rect (Screen.width / 2, Screen.height / 2, 1, 1), "NO KEY !!!", guiTextStyle3);
 		}
 		if (bHint2) {
-			Invoke ("HintFalse", 5.0f);
+			if (!IsInvoking ("HintFalse")) {
+				Invoke ("HintFalse", 5.0f);
+			}
 			guiTextStyle3.alignment = TextAnchor.MiddleCenter;
 			GUI.Label (new Rect (Screen.width / 2, Screen.height / 2, 1, 1), "NEED TWO(2) KEYS !!!", guiTextStyle3);
 		}

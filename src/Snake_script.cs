@@ -83,13 +83,13 @@ public class Snake_script : MonoBehaviour
 			bStop = true;
 			if (nSpeed < 0) {
 				if (Monkey_script.vect3MonkeyPos.x > transform.position.x) {
-					transform.localScale = new Vector3 (-1, 1, 1);
+					transform.localScale = new Vector3 (1, 1, 1);
 					transform.rotation = Quaternion.Euler (0, 0, 0);
 					ChangeDir ();
 				}
 			} else {
 				if (Monkey_script.vect3MonkeyPos.x < transform.position.x) {
-					transform.localScale = new Vector3 (1, 1, 1);
+					transform.localScale = new Vector3 (-1, 1, 1);
 					transform.rotation = Quaternion.Euler (0, 0, 0);
 					ChangeDir ();
 				}

@@ -24,6 +24,7 @@ public class VineBack_script : MonoBehaviour {
 		if (other.tag == "Monkey") {
 			// Motor stops while the player swings and resumes 9 seconds after the latest touch.
 			joint.useMotor = false;
+			CancelInvoke ("InitVine");
 			Invoke ("InitVine", 9f);
 		}
 	}

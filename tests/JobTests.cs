@@ -196,8 +196,6 @@ public class JobTests : Game
         Assert.True(Drawn("Label", "NO KEY !!!"));
         Do("frames 302");
         Assert.False(Drawn("Label", "NO KEY !!!"));
-        // The hint's other queued clears run out 5 s later.
-        Do("frames 300");
         Do("exit Monkey Temple");
         Do("enter Monkey Key_1");
         Do("enter Monkey Temple");

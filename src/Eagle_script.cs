@@ -59,23 +59,23 @@ public class Eagle_script : MonoBehaviour {
         if( bEagle == true ){
             if( (Monkey_script.vect3MonkeyPos.x - transform.position.x) <= 0 ){
                 transform.localScale = new Vector3(-1,1,1);
-                transform.Translate( Vector3.left * (float)(nSpeed / 60.0f) * Time.deltaTime);
+                transform.Translate( Vector3.left * (nSpeed / 60.0f) * Time.deltaTime);
             }
             if( (Monkey_script.vect3MonkeyPos.x - transform.position.x) > 0 ){
                 transform.localScale = new Vector3(1,1,1);
-                transform.Translate( Vector3.right * (float)(nSpeed / 60.0f) * Time.deltaTime);
+                transform.Translate( Vector3.right * (nSpeed / 60.0f) * Time.deltaTime);
             }
             if( bEagleHit == false ){
                 if( (Monkey_script.vect3MonkeyPos.y - transform.position.y) <= 0 ){
-                    transform.Translate( Vector3.down * (float)(nSpeed / 60.0f) * Time.deltaTime);
+                    transform.Translate( Vector3.down * (nSpeed / 60.0f) * Time.deltaTime);
                 }
                 if( (Monkey_script.vect3MonkeyPos.y - transform.position.y ) > 0 ){
-                    transform.Translate( Vector3.up * (float)(nSpeed / 60.0f) * Time.deltaTime);
+                    transform.Translate( Vector3.up * (nSpeed / 60.0f) * Time.deltaTime);
                 }
             }else{
                 // After a hit it climbs at twice the normal rate, since the divisor is 30 instead
                 // of 60.
-                transform.Translate( Vector3.up * (float)(nSpeed / 30.0f) * Time.deltaTime);            
+                transform.Translate( Vector3.up * (nSpeed / 30.0f) * Time.deltaTime);            
             }
         }
     }

@@ -277,10 +277,9 @@ public class Monkey_script : MonoBehaviour {
         //CLIMB,,NO WALK 
         if (bMonkeyClimb)
         {
-            Vector2 vTest = GetComponent<Rigidbody2D>().velocity;
             // Only upward motion counts as climbing animation, and the speed follows vertical
             // velocity with a floor of 0.5, e.g. vy 2.4 gives speed 2.4.
-            if (vTest.y > 0.2f)
+            if (GetComponent<Rigidbody2D>().velocity.y > 0.2f)
             {
                 if (Abs(GetComponent<Rigidbody2D>().velocity.y) < 0.5f)
                     anim.speed = 0.5f;
@@ -458,10 +457,9 @@ public class Monkey_script : MonoBehaviour {
 
             Score_script.nLive -= 20;
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
             // Fire throws the monkey back against its facing direction, while the peel below
             // pushes it forward, as a slip.
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 60000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 60000f);
@@ -474,8 +472,7 @@ public class Monkey_script : MonoBehaviour {
 			
             Score_script.nLive -= 3;
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 30000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 30000f);
@@ -508,8 +505,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 40000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 40000f);
@@ -523,8 +519,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 30000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 30000f);
@@ -537,8 +532,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 30000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 30000f);
@@ -551,8 +545,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 30000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 30000f);
@@ -566,8 +559,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 50000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 50000f);
@@ -581,8 +573,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 50000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 50000f);
@@ -596,8 +587,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 100000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 100000f);
@@ -613,8 +603,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 70000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 70000f);
@@ -628,8 +617,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 60000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 60000f);
@@ -643,8 +631,7 @@ public class Monkey_script : MonoBehaviour {
             bHitTiger = true;
             Invoke("HitTigerOff", 2.0f);
             anim.SetTrigger("TrigMonkeySlip");
-            Vector3 vect = transform.localScale;
-            if (vect.x < 0.0f)
+            if (transform.localScale.x < 0.0f)
                 GetComponent<Rigidbody2D>().AddForce(Vector3.right * 50000f);
             else
                 GetComponent<Rigidbody2D>().AddForce(Vector3.left * 50000f);

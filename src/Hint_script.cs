@@ -17,8 +17,7 @@ public class Hint_script : MonoBehaviour {
 		if (!bStart)
 		{
 			bStart = true;
-			Renderer[] sprites = gameObject.GetComponentsInChildren<Renderer>();
-			foreach (Renderer r in sprites)
+			foreach (Renderer r in gameObject.GetComponentsInChildren<Renderer>())
 			{
 				r.enabled = false;
 			}
@@ -29,8 +28,7 @@ public class Hint_script : MonoBehaviour {
 	{
 		if (other.tag == "Monkey")
 		{
-			Renderer[] sprites = gameObject.GetComponentsInChildren<Renderer>();
-			foreach (Renderer r in sprites)
+			foreach (Renderer r in gameObject.GetComponentsInChildren<Renderer>())
 			{
 				    r.enabled = true;
 			}
@@ -43,8 +41,7 @@ public class Hint_script : MonoBehaviour {
 	/// </summary>
 	void OnTriggerExit2D(Collider2D other)
 	{
-		Renderer[] sprites = gameObject.GetComponentsInChildren<Renderer>();
-		foreach (Renderer r in sprites)
+		foreach (Renderer r in gameObject.GetComponentsInChildren<Renderer>())
 		{
 			r.enabled = false;
 		}

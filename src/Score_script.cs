@@ -137,8 +137,8 @@ public class Score_script : MonoBehaviour
 			anim.SetTrigger ("TrigScore500");
 			Invoke ("MoveScore", 0.7f);
 		}
-		// Both key codes award 500 and reuse the 500 popup, but play the star sound instead of
-		// bling.
+		// A checkpoint's code 501 and a key's code 1000 both award 500 and reuse the 500 popup, but
+		// play the star sound instead of bling.
 		if (nScoreNumber == 501) {//key1
 			nScore += 500;
 			nLive += 10;
